@@ -10,30 +10,37 @@ namespace ERP.Win.ReportFilter
     public class ShowOptionGrid : DataGridView
     {
         /// <summary>
-        /// 绑定显示选项表并设置列标题
+        /// 按表的列建立表格列并设置标题,再绑定表
         /// </summary>
         public void BoundToDataTable(DataTable dt)
         {
-            this.DataSource = dt;
-            foreach (DataGridViewColumn column in this.Columns)
+            this.AutoGenerateColumns = false;
+            this.Columns.Clear();
+            foreach (DataColumn dc in dt.Columns)
             {
-                switch (column.DataPropertyName.ToLower())
-                {
-                    case "fieldname":
-                        column.HeaderText = "字段名";
-                        break;
-                    case "fielddescription":
-                        column.HeaderText = "显示名称";
-                        break;
-                    case "orderindex":
-                        column.HeaderText = "顺序号";
-                        break;
-                    case "isvisible":
-                        column.HeaderText = "是否显示";
-                        break;
-                    default:
-                        break;
-                }
+                DataGridViewColumn column = dc.DataType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                column.Name = dc.ColumnName;
+                column.DataPropertyName = dc.ColumnName;
+                column.HeaderText = this.GetHeaderText(dc.ColumnName);
+                this.Columns.Add(column);
+            }
+            this.DataSource = dt;
+        }
+
+        private string GetHeaderText(string columnName)
+        {
+            switch (columnName.ToLower())
+            {
+                case "fieldname":
+                    return "字段名";
+                case "fielddescription":
+                    return "显示名称";
+                case "orderindex":
+                    return "顺序号";
+                case "isvisible":
+                    return "是否显示";
+                default:
+                    return columnName;
             }
         }
     }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ERP.Win.ReportFilter;
 using Romens.Common;
 using Romens.Common.Win;
+using Romens.Common.Win.Controls;
 using Romens.RCP.NET;
 using Xunit;
 
@@ -34,14 +35,14 @@ namespace ERP.Win.ReportFilter.Tests
             return Path.Combine(Path.GetTempPath(), "rf-" + Guid.NewGuid().ToString("N") + ".db");
         }
 
-        public static frmReportFilter Open(string db, string report = "RPT-SALE-DETAIL", string op = "OP-ADMIN")
+        public static frmReportFilter Open(string db, string report = "RPT-SALE-DETAIL", string op = "OP-ADMIN", bool mdiParent = true)
         {
             PublicString.UserGuid = op;
             PublicString.OperatorInfo.userGuid = op;
             Messages.Clear();
             Answer = emMessageResult.YES;
-            Form mdi = new Form { IsMdiContainer = true };
-            mdi.Show();
+            Form mdi = mdiParent ? new Form { IsMdiContainer = true } : null;
+            mdi?.Show();
             frmReportFilter frm = new frmReportFilter { FacadeURL = db, FormParas = report, RightModelGuid = "RM-REPORT", MDIForm = mdi };
             frm.Show();
             Application.DoEvents();
@@ -85,17 +86,54 @@ namespace ERP.Win.ReportFilter.Tests
         /// <summary>Works a modal dialog of type T once it opens.</summary>
         public static void OnDialog<T>(Action<T> work) where T : Form
         {
-            EventHandler handler = null;
-            handler = (s, e) =>
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (dialog != null)
                 {
-                    Application.Idle -= handler;
+                    timer.Dispose();
                     work(dialog);
                 }
             };
-            Application.Idle += handler;
+            timer.Start();
+        }
+
+        /// <summary>Sets the date range by date.</summary>
+        public static void Dates(frmReportFilter frm, string begin, string end)
+        {
+            Get<RadioButton>(frm, "rBDate").Checked = true;
+            Get<DateTimePicker>(frm, "dTPBeginDate").Value = DateTime.Parse(begin);
+            Get<DateTimePicker>(frm, "dTPEndDate").Value = DateTime.Parse(end);
+        }
+
+        public static void Periods(frmReportFilter frm, int beginYear, int beginPeriod, int endYear, int endPeriod)
+        {
+            Get<NumericUpDown>(frm, "nUDBeginYear").Value = beginYear;
+            Get<NumericUpDown>(frm, "nUDBeginPeriod").Value = beginPeriod;
+            Get<NumericUpDown>(frm, "nUDEndYear").Value = endYear;
+            Get<NumericUpDown>(frm, "nUDEndPeriod").Value = endPeriod;
+        }
+
+        public static RmText Select(frmReportFilter frm, string caption)
+        {
+            return Get<Panel>(frm, "pnlSelect").Controls.OfType<RmText>().Single(r => r.Caption == caption);
+        }
+
+        public static ComboBox BillState(frmReportFilter frm)
+        {
+            return Get<Panel>(frm, "pnlBillState").Controls.OfType<ComboBox>().Single(c => c.Name != "cobGroupCondit");
+        }
+
+        /// <summary>The filter-info tab's rows grid.</summary>
+        public static DataGridView FilterRows(frmReportFilter frm)
+        {
+            return Get<DataGridView>(Get<WinFilter>(frm, "WFInfo"), "gridFilter");
+        }
+
+        public static DataGridView ShowOptions(frmReportFilter frm)
+        {
+            return Get<DataGridView>(frm, "dgvShowOption");
         }
 
         public static string[] Column(DataTable dt, string name)

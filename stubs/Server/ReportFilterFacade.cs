@@ -124,7 +124,7 @@ namespace Romens.RCP.NET
             string sql = Convert.ToString(this.db.Scalar("select SqlString from AnalyseReport where Guid = @Guid", "@Guid", ht["REPORTGUID"]));
             sql = sql.Replace("[分组依据字段名和标题]", Convert.ToString(ht["GROUPCONDITCAPTION"]));
             sql = sql.Replace("[分组依据字段名]", Convert.ToString(ht["GROUPCONDIT"]));
-            return sql.Replace("[过滤条件]", Convert.ToString(ht["CONDITDEFINE"]) + Convert.ToString(ht["BILLSTATE"]) + Convert.ToString(ht["FILTERINFO"]));
+            return sql.Replace("[过滤条件]", ht["CONDITDEFINE"] + " " + ht["BILLSTATE"] + " " + ht["FILTERINFO"]);
         }
 
         /// <summary>
