@@ -93,11 +93,13 @@ namespace Romens.Common.Win
         private void BindData()
         {
             DataTable dt = this.dataSource.Tables[0];
-            this.grid.DataSource = dt;
-            foreach (DataGridViewColumn column in this.grid.Columns)
+            this.grid.AutoGenerateColumns = false;
+            this.grid.Columns.Clear();
+            foreach (DataColumn column in dt.Columns)
             {
-                column.HeaderText = dt.Columns[column.DataPropertyName].Caption;
+                this.grid.Columns[this.grid.Columns.Add(column.ColumnName, column.Caption)].DataPropertyName = column.ColumnName;
             }
+            this.grid.DataSource = dt;
         }
     }
 }
