@@ -117,6 +117,37 @@ namespace Romens.RCP.NET
         }
 
         /// <summary>
+        /// 报表的其他方案是否已有该名称
+        /// </summary>
+        public bool IsExistSchemeName(Hashtable ht)
+        {
+            return this.db.Scalar("select 1 from FilterScheme where AnalyseReportGuid = @Report and Name = @Name and Guid <> @Guid", "@Report", ht["REPORTGUID"], "@Name", ht["SCHEMENAME"], "@Guid", Convert.ToString(ht["SCHEMEGUID"])) != null;
+        }
+
+        public DataSet GetSchemeRight(object reportGuid)
+        {
+            DataSet ds = new DataSet();
+            this.AddTable(ds, "FilterScheme", "select Guid, Name, OperatorGuid from FilterScheme where AnalyseReportGuid = @Guid order by rowid", "@Guid", reportGuid);
+            this.AddTable(ds, "Operator", "select Guid, Name from Operator order by Code");
+            this.AddTable(ds, "OperatorGroup", "select Guid, Name from OperatorGroup order by Name");
+            this.AddTable(ds, "FilterSchemeRight", "select r.FilterSchemeGuid, r.IsGroup, r.OperatorGroupGuid from FilterSchemeRight r join FilterScheme s on s.Guid = r.FilterSchemeGuid where s.AnalyseReportGuid = @Guid", "@Guid", reportGuid);
+            return ds;
+        }
+
+        /// <summary>
+        /// 以RIGHTTABLE(IsGroup, OperatorGroupGuid)替换方案的授权
+        /// </summary>
+        public bool SaveSchemeRight(Hashtable ht)
+        {
+            this.db.Execute("delete from FilterSchemeRight where FilterSchemeGuid = @Guid", "@Guid", ht["SCHEMEGUID"]);
+            foreach (DataRow row in ((DataTable)ht["RIGHTTABLE"]).Rows)
+            {
+                this.db.Execute("insert into FilterSchemeRight (FilterSchemeGuid, IsGroup, OperatorGroupGuid) values (@Guid, @IsGroup, @OperatorGroupGuid)", "@Guid", ht["SCHEMEGUID"], "@IsGroup", row["IsGroup"], "@OperatorGroupGuid", row["OperatorGroupGuid"]);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// 报表SQL:替换分组依据和过滤条件标记
         /// </summary>
         private string GetReportSql(Hashtable ht)
