@@ -128,7 +128,7 @@ namespace ERP.Win.ReportFilter
             {
                 if ((GridCondit.Rows[GridCondit.CurrentCell.RowIndex].Cells[0].Value.ToString().Split(",".ToCharArray()).GetLength(0) > 1) && (base.ShowMessage("确实要删除该组合吗?", emMessageButton.YesNo, emMessageType.Question) != emMessageResult.No))
                 {
-                    GridCondit.Rows.Remove(GridCondit.Rows[GridCondit.CurrentCell.RowIndex]);
+                    (GridCondit.DataSource as DataTable).Rows.RemoveAt(GridCondit.CurrentCell.RowIndex);
                 }
             }
             catch (Exception exception)
@@ -323,7 +323,7 @@ namespace ERP.Win.ReportFilter
             {
                 if ((GridCondited.Rows.Count > 0) && (GridCondited.CurrentCell != null))
                 {
-                    GridCondited.Rows.Remove(GridCondited.Rows[GridCondited.CurrentCell.RowIndex]);
+                    (GridCondited.DataSource as DataTable).Rows.RemoveAt(GridCondited.CurrentCell.RowIndex);
                 }
             }
             catch (Exception exception)
@@ -346,7 +346,7 @@ namespace ERP.Win.ReportFilter
                     int num = GridCondited.Rows.Count;
                     while (num > 0)
                     {
-                        GridCondited.Rows.Remove(GridCondited.Rows[0]);
+                        (GridCondited.DataSource as DataTable).Rows.RemoveAt(0);
                         num = GridCondited.Rows.Count;
                     }
                 }

@@ -117,6 +117,15 @@ namespace Romens.RCP.NET
         }
 
         /// <summary>
+        /// 替换条件定义的分组依据
+        /// </summary>
+        public bool UpdateGroupCondit(Hashtable ht)
+        {
+            this.db.Execute("update AnalyseReportConditDefine set GroupCondit = @GroupCondit where Guid = @Guid", "@Guid", ht["GUID"], "@GroupCondit", ht["GROUPCONDIT"]);
+            return true;
+        }
+
+        /// <summary>
         /// 报表的其他方案是否已有该名称
         /// </summary>
         public bool IsExistSchemeName(Hashtable ht)
