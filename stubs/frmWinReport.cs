@@ -27,7 +27,6 @@ namespace Romens.Common.Win
             this.Controls.Add(this.grid);
             this.Width = 700;
             this.Height = 450;
-            this.Load += new EventHandler(this.frmWinReport_Load);
         }
 
         public string ReportName
@@ -80,11 +79,6 @@ namespace Romens.Common.Win
         {
             get { return this.showSelect; }
             set { this.showSelect = value; }
-        }
-
-        private void frmWinReport_Load(object sender, EventArgs e)
-        {
-            this.BindData();
         }
 
         /// <summary>

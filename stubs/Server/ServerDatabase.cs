@@ -90,14 +90,9 @@ namespace Romens.RCP.NET
             foreach (DictionaryEntry entry in parameters)
             {
                 string name = "@" + entry.Key.ToString().TrimStart('@');
-                if (sql.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0 && !(entry.Value is DataTable))
+                if (sql.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    object value = entry.Value;
-                    if (value is Guid || value is decimal)
-                    {
-                        value = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
-                    }
-                    cmd.Parameters.Add(new SqliteParameter(name, value ?? DBNull.Value));
+                    cmd.Parameters.Add(new SqliteParameter(name, entry.Value ?? DBNull.Value));
                 }
             }
             return cmd;
