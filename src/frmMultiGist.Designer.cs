@@ -448,7 +448,7 @@ namespace ERP.Win.ReportFilter
         {
             try
             {
-                string[] strArray = GroupCondit.Split("|".ToCharArray());
+                string[] strArray = GroupCondit.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 DataTable table = this.GetTable();
                 for (int i = 0; i < strArray.GetUpperBound(0) + 1; i++)
                 {

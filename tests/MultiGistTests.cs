@@ -112,5 +112,22 @@ namespace ERP.Win.ReportFilter.Tests
             Assert.Equal("b.CustomerCode;客户|b.GoodsCode;商品", GroupCondit(db));
             Assert.Equal(4, Host.Messages.Count);
         }
+
+        [Fact]
+        public void AnEmptyGroupByListOpensWithBothListsReady()
+        {
+            string db = Host.NewDatabase();
+            Host.Open(db, "RPT-SALE-SUM").Close();
+            Host.Sql(db, "update AnalyseReportConditDefine set GroupCondit = ''");
+            frmReportFilter frm = Host.Open(db, "RPT-SALE-SUM");
+            bool bound = false;
+            Combine(frm, dialog =>
+            {
+                bound = Host.Get<DataGridView>(dialog, "GridCondit").DataSource is DataTable && Host.Get<DataGridView>(dialog, "GridCondited").DataSource is DataTable;
+                Host.Click(dialog, "btnCancel");
+            });
+            Assert.True(bound);
+            Assert.Equal(new[] { "没有设置分组依据数据源，初始化分组依据失败." }, Host.Messages);
+        }
     }
 }
