@@ -892,7 +892,7 @@ namespace ERP.Win.ReportFilter
 
             //增加过滤字段的恢复显示
             string strTemp = gCaption.ToLower();
-            string[] strTemps = strTemp.Split(new string[] { " ", "as", "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strTemps = strTemp.Split(new string[] { " as ", "," }, StringSplitOptions.None);
             string filterFieldName = string.Empty;
             string filterFieldDescription = string.Empty;
             bool isVisible = true;
@@ -903,7 +903,7 @@ namespace ERP.Win.ReportFilter
             //把过滤方案用到的字段放在第一位
             int setOrder = 0;
             int i = 0;
-            for (i = 0; i < strTemps.Length; i += 2)
+            for (i = 0; i + 1 < strTemps.Length; i += 2)
             {
                 filterFieldName = strTemps[i + 1];
                 if (dt.Columns.Contains(filterFieldName))
@@ -1009,7 +1009,7 @@ namespace ERP.Win.ReportFilter
                 if (na.HasError)
                 {
                     ShowMessage(na.Error.Message);
-                    return "1111111111111111111111111111111111111111111111111111111111111111111111111111";
+                    return "0000000000000000000000000000000000000000000000000000000000000000000000000000";
                 }
                 if (objRightValueString == null || objRightValueString == DBNull.Value)
                 {
@@ -1020,7 +1020,7 @@ namespace ERP.Win.ReportFilter
             catch (Exception err)
             {
                 ShowMessage(err.Message);
-                return "1111111111111111111111111111111111111111111111111111111111111111111111111111";
+                return "0000000000000000000000000000000000000000000000000000000000000000000000000000";
             }
         }
 
@@ -1513,6 +1513,7 @@ namespace ERP.Win.ReportFilter
             WFInfo.IsSQLWhere = true;
             WFInfo.FacadeURL = this.FacadeURL;
             WFInfo.LinkType = this.LinkType;
+            WFInfo.FilterColumns.Clear();
             WFInfo.FilterColumns.AddRange(WFInfo.convertFormatStrToColumnsType(analyseReport.FilterString));
             WFInfo.SetColumns();
             WFInfo.FilterDescriptionType = Romens.Common.Win.Controls.FilterType.TEXT;
@@ -1523,6 +1524,7 @@ namespace ERP.Win.ReportFilter
         /// </summary>
         private void ShowFilterControl()
         {
+            pnlSelect.Controls.Clear();
             if (!string.IsNullOrEmpty(ConditDefineModel.ConditDefine))
             {
                 string[] DRstring = ConditDefineModel.ConditDefine.Split("|".ToCharArray());
@@ -1576,6 +1578,9 @@ namespace ERP.Win.ReportFilter
         /// </summary>
         private void ShowBillState()
         {
+            for (int k = pnlBillState.Controls.Count - 1; k >= 0; k--)
+                if (pnlBillState.Controls[k].Name.StartsWith("combo_BillState") || pnlBillState.Controls[k].Name.StartsWith("lbl_combo"))
+                    pnlBillState.Controls.RemoveAt(k);
             if (!string.IsNullOrEmpty(ConditDefineModel.BillState.Trim()))
             {
                 string[] DRStrings = ConditDefineModel.BillState.Split("|".ToCharArray());

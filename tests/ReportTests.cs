@@ -59,5 +59,28 @@ namespace ERP.Win.ReportFilter.Tests
             Assert.Equal(new[] { "商品", "数量", "金额" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { "G001:19", "G002:15", "G003:6" }, dt.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).OrderBy(s => s));
         }
+
+        [Fact]
+        public void AGroupCaptionHoldingTheLettersAsStillGivesTheReport()
+        {
+            string db = Host.NewDatabase();
+            Host.Open(db, "RPT-SALE-SUM").Close();
+            Host.Sql(db, "update AnalyseReportConditDefine set GroupCondit = 'b.GoodsCode;GoodsClass'");
+            frmReportFilter frm = Host.Open(db, "RPT-SALE-SUM");
+            Host.Periods(frm, 2026, 11, 2026, 12);
+            Assert.Equal(new[] { "GoodsClass", "数量", "金额" }, Host.Run(frm).Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Empty(Host.Messages);
+        }
+
+        [Fact]
+        public void AFailedRightQueryGivesTheReportNoRights()
+        {
+            string db = Host.NewDatabase();
+            frmReportFilter frm = Host.Open(db);
+            Host.Sql(db, "alter table RightItem rename to RightItemGone");
+            Host.Run(frm);
+            Assert.Contains("RightItem", Host.Messages.Single());
+            Assert.DoesNotContain('1', Host.Get<frmWinReport>(frm, "report").AccString);
+        }
     }
 }

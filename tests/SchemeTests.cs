@@ -65,5 +65,18 @@ namespace ERP.Win.ReportFilter.Tests
             Assert.Equal(0L, Host.Sql(db, "select count(*) from FilterSchemeField where FilterSchemeGuid = 'S2'"));
             Assert.Equal(1L, Host.Sql(db, "select count(*) from FilterScheme where Guid = 'S3'"));
         }
+
+        [Fact]
+        public void ClearingTheSchemeEmptiesTheConditionsWithoutAddingThemTwice()
+        {
+            frmReportFilter frm = Host.Open(Host.NewDatabase());
+            Host.Select(frm, "客户").GUID = "C002";
+            Host.BillState(frm).Text = "已审核";
+            Host.Click(frm, "tsbtnClear");
+            Assert.Equal("", Host.Select(frm, "客户").GUID);
+            Assert.Equal("全部", Host.BillState(frm).Text);
+            Assert.Equal(new[] { "数量", "金额" }, Host.Get<Romens.Common.Win.Controls.WinFilter>(frm, "WFInfo").FilterColumns.Select(c => c.Caption));
+            Assert.Empty(Host.Messages);
+        }
     }
 }
