@@ -18,12 +18,12 @@ namespace ERP.Win.ReportFilter
 
         public object ExecMethod(string methodName, object param)
         {
-            object obj2 = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, param, 0x708, true);
+            object result = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, param, 1800, true);
             // A server-side failure is thrown here rather than returned, so callers never get a
             // result alongside an error.
             if (this.accesser.HasError)
                 throw this.accesser.Error;
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -32,18 +32,18 @@ namespace ERP.Win.ReportFilter
         /// </summary>
         public object ExecMethod(string methodName, object param, bool isZip)
         {
-            object obj2 = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, param, 0x708, isZip);
+            object result = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, param, 1800, isZip);
             if (this.accesser.HasError)
                 throw this.accesser.Error;
-            return obj2;
+            return result;
         }
 
         public object ExecMethod(string methodName)
         {
-            object obj2 = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, null, 0x708, true);
+            object result = this.accesser.DoPostBack(this.ExecFacadeName, PublicString.UserGuid, methodName, null, 1800, true);
             if (this.accesser.HasError)
                 throw this.accesser.Error;
-            return obj2;
+            return result;
         }
     }
 }

@@ -7,16 +7,16 @@ namespace ERP.Win.ReportFilter
     {
         public AnalyseReport CreateAnalyseReport(DataRow row, string analyseReportGuid)
         {
-            string str = row["SqlString"].ToString();
+            string sqlString = row["SqlString"].ToString();
             // Removes the marker and everything up to and including the next comma after it, e.g.
             // "A,[marker]X,B" becomes "A,B". A comma must follow the marker.
-            if (str.Contains("[分组依据字段名和标题]"))
+            if (sqlString.Contains("[分组依据字段名和标题]"))
             {
-                int num2 = str.IndexOf("[分组依据字段名和标题]");
-                int num3 = str.IndexOf(',', (int) (num2 + 1));
-                str = str.Substring(0, num2) + str.Substring(num3 + 1, (str.Length - num3) - 1);
+                int markerIndex = sqlString.IndexOf("[分组依据字段名和标题]");
+                int commaIndex = sqlString.IndexOf(',', markerIndex + 1);
+                sqlString = sqlString.Substring(0, markerIndex) + sqlString.Substring(commaIndex + 1, sqlString.Length - commaIndex - 1);
             }
-            return new AnalyseReport { Guid = analyseReportGuid, Code = row["Code"].ToString(), Name = row["Name"].ToString(), FilterString = row["FilterString"].ToString(), SqlString = str, SqlString2 = row["SqlString2"].ToString() };
+            return new AnalyseReport { Guid = analyseReportGuid, Code = row["Code"].ToString(), Name = row["Name"].ToString(), FilterString = row["FilterString"].ToString(), SqlString = sqlString, SqlString2 = row["SqlString2"].ToString() };
         }
 
         public ReportConditDefine CreateReportConditDefine(DataRow row)
