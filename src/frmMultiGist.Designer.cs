@@ -162,12 +162,12 @@ namespace ERP.Win.ReportFilter
             {
                 if (Grid.CurrentCell.RowIndex != Grid.Rows.Count - 1)
                 {
-                    object obj2 = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value;
-                    object obj3 = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value;
+                    object key = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value;
+                    object name = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value;
                     Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value = Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[0].Value;
                     Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value = Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[1].Value;
-                    Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[0].Value = obj2;
-                    Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[1].Value = obj3;
+                    Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[0].Value = key;
+                    Grid.Rows[Grid.CurrentCell.RowIndex + 1].Cells[1].Value = name;
                 }
             }
             catch (Exception exception)
@@ -201,12 +201,12 @@ namespace ERP.Win.ReportFilter
             {
                 if (Grid.CurrentCell.RowIndex != 0)
                 {
-                    object obj2 = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value;
-                    object obj3 = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value;
+                    object key = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value;
+                    object name = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value;
                     Grid.Rows[Grid.CurrentCell.RowIndex].Cells[0].Value = Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[0].Value;
                     Grid.Rows[Grid.CurrentCell.RowIndex].Cells[1].Value = Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[1].Value;
-                    Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[0].Value = obj2;
-                    Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[1].Value = obj3;
+                    Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[0].Value = key;
+                    Grid.Rows[Grid.CurrentCell.RowIndex - 1].Cells[1].Value = name;
                 }
             }
             catch (Exception exception)
@@ -245,28 +245,28 @@ namespace ERP.Win.ReportFilter
                     }
                     else
                     {
-                        string str3 = "";
+                        string strGroupCondit = "";
                         for (int j = 0; j < GridCondit.Rows.Count; j++)
                         {
-                            str3 = str3 + GridCondit.Rows[j].Cells[0].Value.ToString() + ";" + GridCondit.Rows[j].Cells[1].Value.ToString() + "|";
+                            strGroupCondit = strGroupCondit + GridCondit.Rows[j].Cells[0].Value.ToString() + ";" + GridCondit.Rows[j].Cells[1].Value.ToString() + "|";
                         }
-                        if (!(strKey == ""))
+                        if (strKey != "")
                         {
-                            str3 = str3 + strKey + ";" + strName;
+                            strGroupCondit = strGroupCondit + strKey + ";" + strName;
                         }
                         else
                         {
-                            str3 = str3.TrimEnd("|".ToCharArray());
+                            strGroupCondit = strGroupCondit.TrimEnd("|".ToCharArray());
                         }
                         Accesser accesser = new Accesser(base.FacadeURL, base.LinkType);
                         Hashtable paraHash = new Hashtable();
                         paraHash.Add("Guid".ToUpper(), DetailGuid);
-                        paraHash.Add("GroupCondit".ToUpper(), str3.Replace("'", "''"));
-                        bool flag = Convert.ToBoolean(accesser.ExecMethod("UpdateGroupCondit", paraHash));
-                        if (flag)
+                        paraHash.Add("GroupCondit".ToUpper(), strGroupCondit.Replace("'", "''"));
+                        bool isSuccess = Convert.ToBoolean(accesser.ExecMethod("UpdateGroupCondit", paraHash));
+                        if (isSuccess)
                         {
                             base.ShowMessage("保存成功.");
-                            this.groupCondit = str3;
+                            this.groupCondit = strGroupCondit;
                             base.DialogResult = DialogResult.OK;
                         }
                         else
@@ -343,11 +343,9 @@ namespace ERP.Win.ReportFilter
             {
                 if (GridCondited.Rows.Count > 0)
                 {
-                    int num = GridCondited.Rows.Count;
-                    while (num > 0)
+                    while (GridCondited.Rows.Count > 0)
                     {
                         (GridCondited.DataSource as DataTable).Rows.RemoveAt(0);
-                        num = GridCondited.Rows.Count;
                     }
                 }
             }
@@ -400,9 +398,9 @@ namespace ERP.Win.ReportFilter
             {
                 for (int i = 0; i < GridCondit.Rows.Count; i++)
                 {
-                    string str = GridCondit.Rows[i].Cells[0].Value.ToString();
+                    string key = GridCondit.Rows[i].Cells[0].Value.ToString();
 
-                    if (!(str.Split(',').Length > 1) && !this.IsExist(
+                    if ((key.Split(',').Length <= 1) && !this.IsExist(
                             GridCondit.Rows[i].Cells[0].Value, GridCondit.Rows[i].Cells[1].Value) &&
                         (GridCondit.Rows[i].Cells[0].Value.ToString().Split(",".ToCharArray()).GetLength(0) == 1))
                     {
@@ -546,7 +544,7 @@ namespace ERP.Win.ReportFilter
             this.GridCondited.MultiSelect = false;
             this.GridCondited.Name = "GridCondited";
             this.GridCondited.ReadOnly = true;
-            this.GridCondited.RowTemplate.Height = 0x17;
+            this.GridCondited.RowTemplate.Height = 23;
             this.GridCondited.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.GridCondit.AllowUserToAddRows = false;
             this.GridCondit.AllowUserToDeleteRows = false;
@@ -555,7 +553,7 @@ namespace ERP.Win.ReportFilter
             this.GridCondit.MultiSelect = false;
             this.GridCondit.Name = "GridCondit";
             this.GridCondit.ReadOnly = true;
-            this.GridCondit.RowTemplate.Height = 0x17;
+            this.GridCondit.RowTemplate.Height = 23;
             this.GridCondit.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             manager.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
