@@ -63,12 +63,12 @@ namespace ERP.Win.ReportFilter
 
         private frmWinReport report = null;
 
-        private string s;
+        private string accString;
 
         public string AccString
         {
-            get { return s; }
-            set { s = value; }
+            get { return accString; }
+            set { accString = value; }
         }
 
         #endregion
@@ -542,7 +542,6 @@ namespace ERP.Win.ReportFilter
                 cobGroupCondit.ValueMember = "DataValue";
                 cobGroupCondit.Visible = true;
                 btnSum.Visible = true;
-                btnSum.Visible = true;
                 label3.Visible = true;
                 gBGroup.Text = "汇总和单据状态";
             }
@@ -832,10 +831,10 @@ namespace ERP.Win.ReportFilter
         {
             int PSize = Convert.ToInt32(accesser.ExecMethod("GetReportPageSize", analyseReportGuid)); //返回报表单页大小
             NetAccesser nt = new NetAccesser(FacadeURL, LinkType);
-            object D = nt.DoPostBack("RCP", PublicString.UserGuid, "GetValue", "Select IsNotZip From AnalyseReport Where Guid='" + analyseReportGuid.Replace("'", "''") + "'");
-            if (D == null || D == DBNull.Value)
+            object isNotZip = nt.DoPostBack("RCP", PublicString.UserGuid, "GetValue", "Select IsNotZip From AnalyseReport Where Guid='" + analyseReportGuid.Replace("'", "''") + "'");
+            if (isNotZip == null || isNotZip == DBNull.Value)
             {
-                D = "0";
+                isNotZip = "0";
             }
             int PIndex = 0;
             string gCaption = GetGroupConditCaption();
@@ -856,7 +855,7 @@ namespace ERP.Win.ReportFilter
             ht.Add("PageIndex".ToUpper(), PIndex);
             DataSet ds = null;
             Hashtable htDT = new Hashtable();
-            if (D.ToString() == "1" || D.ToString().ToUpper() == "TRUE")
+            if (isNotZip.ToString() == "1" || isNotZip.ToString().ToUpper() == "TRUE")
                 htDT = accesser.ExecMethod("GetReportDataSourceAndSQL", ht, false) as Hashtable;
             else
                 htDT = accesser.ExecMethod("GetReportDataSourceAndSQL", ht) as Hashtable;
@@ -941,8 +940,7 @@ namespace ERP.Win.ReportFilter
 
             if (string.IsNullOrEmpty(AccString))
             {
-                string tempAcc = GetRightValueString(RightModelGuid);
-                AccString = tempAcc;
+                AccString = GetRightValueString(RightModelGuid);
             }
 
             if (report == null)
@@ -992,19 +990,16 @@ namespace ERP.Win.ReportFilter
         /// <returns>权限串</returns>
         private string GetRightValueString(string RightModelGuid)
         {
-            NetAccesser na;
             try
             {
-                na = null;
                 if (RightModelGuid.Length == 0)
                 {
                     return "1111111111111111111111111111111111111111111111111111111111111111111111111111";
                 }
-                Hashtable ht;
-                ht = new Hashtable();
+                Hashtable ht = new Hashtable();
                 ht.Add("RightModelGuid", RightModelGuid);
                 ht.Add("IsOperatorCode", false);
-                na = new NetAccesser(FacadeURL, LinkType);
+                NetAccesser na = new NetAccesser(FacadeURL, LinkType);
                 object objRightValueString = na.DoPostBack("Right", PublicString.UserGuid, "GetOperatorRightString", ht);
                 if (na.HasError)
                 {
@@ -1535,7 +1530,7 @@ namespace ERP.Win.ReportFilter
                     RmText rmt = new RmText();
                     rmt.Caption = DRstring[i].Split(";".ToCharArray())[1].Trim();
                     rmt.CaptionWidth = 60;
-                    rmt.Name = ("rmtxt_ConditDefine" + i.ToString()); ;
+                    rmt.Name = ("rmtxt_ConditDefine" + i.ToString());
                     rmt.FacadeURL = FacadeURL;
                     rmt.LinkType = LinkType;
                     rmt.DataSelectType = DRstring[i].Split(";".ToCharArray())[2];
@@ -1864,7 +1859,6 @@ namespace ERP.Win.ReportFilter
                 {
                     return true;
                 }
-                NetAccesser na = new NetAccesser(FacadeURL, LinkType);
                 bool checkright = GetRightValue(rightModelGuid, rightText);
                 if (!checkright)
                 {
