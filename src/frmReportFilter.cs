@@ -254,7 +254,7 @@ namespace ERP.Win.ReportFilter
                 frmSchemeRight frmSchemeRight = new frmSchemeRight();
                 frmSchemeRight.FacadeURL = FacadeURL;
                 frmSchemeRight.LinkType = LinkType;
-                frmSchemeRight.AnalsyeReortGuid = analyseReportGuid;
+                frmSchemeRight.AnalyseReportGuid = analyseReportGuid;
                 frmSchemeRight.IsHasRight = isHasRight;
                 frmSchemeRight.RightModelGuid = RightModelGuid;
 

@@ -18,7 +18,7 @@ namespace ERP.Win.ReportFilter
         private CheckedListBox clbOperator;
         private Button btnSave;
         private Button btnClose;
-        private string analsyeReortGuid = string.Empty;
+        private string analyseReportGuid = string.Empty;
         private bool isHasRight = false;
         private Accesser accesser = null;
         private DataTable dtRight = null;
@@ -27,10 +27,10 @@ namespace ERP.Win.ReportFilter
         /// </summary>
         private DataTable dtTarget = null;
 
-        public string AnalsyeReortGuid
+        public string AnalyseReportGuid
         {
-            get { return this.analsyeReortGuid; }
-            set { this.analsyeReortGuid = value; }
+            get { return this.analyseReportGuid; }
+            set { this.analyseReportGuid = value; }
         }
 
         public bool IsHasRight
@@ -56,7 +56,7 @@ namespace ERP.Win.ReportFilter
             try
             {
                 this.accesser = new Accesser(this.FacadeURL, this.LinkType);
-                DataSet ds = this.accesser.ExecMethod("GetSchemeRight", this.analsyeReortGuid) as DataSet;
+                DataSet ds = this.accesser.ExecMethod("GetSchemeRight", this.analyseReportGuid) as DataSet;
                 this.dtRight = ds.Tables["FilterSchemeRight"];
                 this.dtTarget = new DataTable();
                 this.dtTarget.Columns.Add("IsGroup", typeof(int));
