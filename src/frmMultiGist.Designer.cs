@@ -341,12 +341,9 @@ namespace ERP.Win.ReportFilter
         {
             try
             {
-                if (GridCondited.Rows.Count > 0)
+                while (GridCondited.Rows.Count > 0)
                 {
-                    while (GridCondited.Rows.Count > 0)
-                    {
-                        (GridCondited.DataSource as DataTable).Rows.RemoveAt(0);
-                    }
+                    (GridCondited.DataSource as DataTable).Rows.RemoveAt(0);
                 }
             }
             catch (Exception exception)
